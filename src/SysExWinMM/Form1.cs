@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -12,11 +14,163 @@ namespace SysExWinMM
         private readonly PatchData patch = new PatchData();
         private IntPtr midiOutHandle = IntPtr.Zero;
 
+        // Textfelder einer Kanalzeile: Teil des Namens TextBox_{Teil}_K{n}, Feld in PatchChannel, Spaltentitel
+        private static readonly string[,] KanalTextfelder =
+        {
+            { "Bank", "Bank", "Bank" },
+            { "Programmnr", "Program", "Prog" },
+            { "Pan", "Pan", "Pan" },
+            { "Volume", "Volume", "Vol" },
+            { "Reverb", "Reverb", "Hall" },
+            { "Chorus", "Chorus", "Chorus" },
+            { "EnvRelease", "EnvRelease", "Rel" },
+            { "EnvAttack", "EnvAttack", "Att" },
+            { "EnvDecay", "EnvDecay", "Dec" },
+            { "AudioOut", "AudioOut", "Audio" },
+            { "Expression_beginn", "ExpressionStart", "Expr A" },
+            { "Expression_end", "ExpressionEnd", "Expr E" },
+            { "Oktave", "Oktave", "Okt" },
+            { "Velocity", "Velocity", "Vel" },
+            { "NoteLow", "NoteLow", "Note u" },
+            { "NoteHigh", "NoteHigh", "Note o" },
+            { "PitchBend", "PitchBend", "Bend" },
+            { "Voicing", "Voicing", "Voic" },
+            { "NoteFixed", "NoteFixed", "Fix" },
+            { "VelocityPlugin", "VelocityPlugin", "VelPl" },
+            { "AutoTranspLow", "AutoTranspLow", "Tr u" },
+            { "AutoTranspHigh", "AutoTranspHigh", "Tr o" },
+            { "Vibrato1", "Vibrato1", "Vib1" },
+            { "Vibrato2", "Vibrato2", "Vib2" },
+            { "Vibrato3", "Vibrato3", "Vib3" },
+            { "FineTune", "FineTune", "Fine" },
+            { "VelocityBegin", "VelocityBegin", "VelB" },
+        };
+
         public Form1()
         {
             InitializeComponent();
+            KanalzeilenAnlegen();
             if (Program._isDemo)
+            {
                 Text += " (Demo)";
+                buttonEeprom.Enabled = false;
+            }
+        }
+
+        private void KanalzeilenAnlegen()
+        {
+            tabPageKanaele.SuspendLayout();
+            int anzahl = KanalTextfelder.GetLength(0);
+            for (int f = 0; f < anzahl; f++)
+                Spaltentitel(KanalTextfelder[f, 2], 58 + f * 44);
+            int xRest = 58 + anzahl * 44;
+            Spaltentitel("Zuweisung", xRest);
+            Spaltentitel("Anschl.", xRest + 84);
+            Spaltentitel("Balg", xRest + 138);
+            Spaltentitel("Akk.", xRest + 192);
+            Spaltentitel("Mono", xRest + 226);
+
+            var dynamik = new[] { "Aus", "Ein" };
+            for (int n = 1; n <= 16; n++)
+            {
+                PatchChannel ch = patch.Channels[n - 1];
+                int y = 24 + (n - 1) * 25;
+                tabPageKanaele.Controls.Add(new Label { Text = "K" + n, Location = new Point(4, y + 3), AutoSize = true });
+
+                for (int f = 0; f < anzahl; f++)
+                {
+                    object wert = typeof(PatchChannel).GetField(KanalTextfelder[f, 1]).GetValue(ch);
+                    tabPageKanaele.Controls.Add(new TextBox { Name = $"TextBox_{KanalTextfelder[f, 0]}_K{n}", Text = wert.ToString(), Location = new Point(58 + f * 44, y), Size = new Size(40, 20) });
+                }
+
+                // Werte 0-17 wie angegeben, 18 Akkord, 19 Bass, 20 Rhythmus (siehe GlobalSE_sender)
+                var zuweisungen = new List<KeyValuePair<int, string>>();
+                for (int z = 0; z <= 17; z++)
+                    zuweisungen.Add(new KeyValuePair<int, string>(z, z.ToString()));
+                zuweisungen.Add(new KeyValuePair<int, string>(18, "Akkord"));
+                zuweisungen.Add(new KeyValuePair<int, string>(19, "Bass"));
+                zuweisungen.Add(new KeyValuePair<int, string>(20, "Rhythmus"));
+                var cbZuweisung = new ComboBox { Name = "cb_Kanalzuweisung" + n, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(xRest, y), Size = new Size(80, 21) };
+                tabPageKanaele.Controls.Add(cbZuweisung);
+                cbZuweisung.DisplayMember = "Value";
+                cbZuweisung.ValueMember = "Key";
+                cbZuweisung.DataSource = zuweisungen;
+                cbZuweisung.SelectedValue = ch.KanalZuweisung;
+
+                var cbAnsch = new ComboBox { Name = "cb_AnschDyn" + n, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(xRest + 84, y), Size = new Size(50, 21) };
+                cbAnsch.Items.AddRange(dynamik);
+                cbAnsch.SelectedIndex = ch.Anschlagdynamik;
+                var cbBalg = new ComboBox { Name = "cb_BalgDyn" + n, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(xRest + 138, y), Size = new Size(50, 21) };
+                cbBalg.Items.AddRange(dynamik);
+                cbBalg.SelectedIndex = ch.Balgdynamik;
+                tabPageKanaele.Controls.Add(cbAnsch);
+                tabPageKanaele.Controls.Add(cbBalg);
+                tabPageKanaele.Controls.Add(new CheckBox { Name = "CheckBox_ChordMode_K" + n, Checked = ch.ChordMode, Location = new Point(xRest + 196, y), Size = new Size(20, 20) });
+                tabPageKanaele.Controls.Add(new CheckBox { Name = "CheckBox_Mono_K" + n, Checked = ch.Mono, Location = new Point(xRest + 230, y), Size = new Size(20, 20) });
+            }
+
+            for (int n = 1; n <= 16; n++)
+                cb_Kanal.Items.Add("K" + n);
+            foreach (string gruppe in new[] { "Bass1", "Akk1", "Bass2", "Akk2" })
+                for (int s = 1; s <= 8; s++)
+                    cb_Kanal.Items.Add($"{gruppe} {s}");
+            cb_Kanal.SelectedIndex = 0;
+            tabPageKanaele.ResumeLayout(false);
+        }
+
+        private void Spaltentitel(string text, int x)
+        {
+            tabPageKanaele.Controls.Add(new Label { Text = text, Location = new Point(x, 4), AutoSize = true });
+        }
+
+        /// <summary>
+        /// Copies every control into the PatchData; called before each send.
+        /// </summary>
+        private void PatchUebernehmen()
+        {
+            for (int n = 1; n <= 16; n++)
+            {
+                PatchChannel ch = patch.Channels[n - 1];
+                for (int f = 0; f < KanalTextfelder.GetLength(0); f++)
+                    typeof(PatchChannel).GetField(KanalTextfelder[f, 1]).SetValue(ch, GetInt($"TextBox_{KanalTextfelder[f, 0]}_K{n}"));
+                ch.KanalZuweisung = (int)((ComboBox)Controls.Find("cb_Kanalzuweisung" + n, true)[0]).SelectedValue;
+                ch.Anschlagdynamik = ((ComboBox)Controls.Find("cb_AnschDyn" + n, true)[0]).SelectedIndex;
+                ch.Balgdynamik = ((ComboBox)Controls.Find("cb_BalgDyn" + n, true)[0]).SelectedIndex;
+                ch.ChordMode = ((CheckBox)Controls.Find("CheckBox_ChordMode_K" + n, true)[0]).Checked;
+                ch.Mono = ((CheckBox)Controls.Find("CheckBox_Mono_K" + n, true)[0]).Checked;
+            }
+        }
+
+        /// <summary>
+        /// Checks a typed value; on failure a message names the field and the caller sends nothing.
+        /// </summary>
+        private bool WertPruefen(string name, sbyte min, sbyte max, string bezeichnung)
+        {
+            if (Validation.TryGetSByteRange(this, name, min, max, out _))
+                return true;
+            MessageBox.Show($"Ungültiger Wert für {bezeichnung} ({name}): erlaubt sind {min} bis {max}.");
+            return false;
+        }
+
+        private void buttonSenden_Click(object sender, EventArgs e)
+        {
+            byte kanal = (byte)(cb_Kanal.SelectedIndex + 1);
+            // Nur die Kanäle 1-16 haben ein Oktavfeld; die Rhythmus-Slots nicht.
+            if (kanal <= 16 && !WertPruefen("TextBox_Oktave_K" + kanal, -3, 3, "Oktave K" + kanal))
+                return;
+            PatchUebernehmen();
+            GlobalSE_sender.BuildGlobalSender(patch, midiOutHandle, kanal);
+        }
+
+        private void buttonEeprom_Click(object sender, EventArgs e)
+        {
+            PatchUebernehmen();
+            // Ein Block je Kanal, weil das Längenbyte nur 8 Bit hat; 1 = schreiben.
+            for (int k = 1; k <= 16; k++)
+            {
+                byte[] block = EepromSysExBuilder.BuildEepromSysEx(patch, k, k, 1);
+                MidiSender.SendSysexString(midiOutHandle, BitConverter.ToString(block).Replace('-', ' '));
+            }
         }
 
         private void Form1_Load(object sender, EventArgs e)
