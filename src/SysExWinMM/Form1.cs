@@ -50,6 +50,7 @@ namespace SysExWinMM
         {
             InitializeComponent();
             KanalzeilenAnlegen();
+            VariationAnlegen();
             if (Program._isDemo)
             {
                 Text += " (Demo)";
@@ -111,11 +112,52 @@ namespace SysExWinMM
 
             for (int n = 1; n <= 16; n++)
                 cb_Kanal.Items.Add("K" + n);
-            foreach (string gruppe in new[] { "Bass1", "Akk1", "Bass2", "Akk2" })
+            foreach (string gruppe in RhythmusGruppen)
                 for (int s = 1; s <= 8; s++)
                     cb_Kanal.Items.Add($"{gruppe} {s}");
             cb_Kanal.SelectedIndex = 0;
             tabPageKanaele.ResumeLayout(false);
+        }
+
+        private static readonly string[] RhythmusGruppen = { "Bass1", "Akk1", "Bass2", "Akk2" };
+        private static readonly string[] RhythmusTeile = { "Instrument", "Velocity", "Bank" };
+
+        private void VariationAnlegen()
+        {
+            foreach (ComboBox cb in new[] { cb_Schedder, cb_SiMPLgit, cb_Git_bass, cb_Schedder_bass, cb_Halltyp, cb_Chorustyp })
+                cb.SelectedIndex = 0;
+
+            tabPageVariation.SuspendLayout();
+            // Masken: Zeile je Variation, Spalte b = Kanal b (Bit b-1)
+            string[] masken = { "AktiveInstrumente", "AktiveRhytmusInstrumente" };
+            for (int m = 0; m < 2; m++)
+            {
+                int y0 = 180 + m * 120;
+                tabPageVariation.Controls.Add(new Label { Text = m == 0 ? "Aktive Instrumente (Kanal 1-16)" : "Aktive Rhythmus-Instrumente (Kanal 1-16)", Location = new Point(10, y0), AutoSize = true });
+                for (int v = 1; v <= 4; v++)
+                {
+                    int y = y0 + v * 22;
+                    tabPageVariation.Controls.Add(new Label { Text = "Variation " + v, Location = new Point(10, y + 2), AutoSize = true });
+                    for (int b = 1; b <= 16; b++)
+                        tabPageVariation.Controls.Add(new CheckBox { Name = $"CheckBox_{masken[m]}{v}_{b}", Location = new Point(90 + (b - 1) * 24, y), Size = new Size(20, 20) });
+                }
+            }
+
+            // Rhythmus-Slots 1-8 je Gruppe, Zeilen Instrument/Velocity/Bank
+            for (int g = 0; g < RhythmusGruppen.Length; g++)
+            {
+                int y0 = 180 + g * 95;
+                tabPageVariation.Controls.Add(new Label { Text = RhythmusGruppen[g] + " Slot 1-8", Location = new Point(500, y0), AutoSize = true });
+                for (int t = 0; t < RhythmusTeile.Length; t++)
+                {
+                    int y = y0 + 18 + t * 23;
+                    byte[] werte = (byte[])typeof(PatchData).GetField(RhythmusGruppen[g] + RhythmusTeile[t]).GetValue(patch);
+                    tabPageVariation.Controls.Add(new Label { Text = RhythmusTeile[t], Location = new Point(500, y + 3), AutoSize = true });
+                    for (int slot = 1; slot <= 8; slot++)
+                        tabPageVariation.Controls.Add(new TextBox { Name = $"TextBox_{RhythmusGruppen[g]}{RhythmusTeile[t]}_{slot}", Text = werte[slot - 1].ToString(), Location = new Point(570 + (slot - 1) * 40, y), Size = new Size(36, 20) });
+                }
+            }
+            tabPageVariation.ResumeLayout(false);
         }
 
         private void Spaltentitel(string text, int x)
@@ -139,6 +181,24 @@ namespace SysExWinMM
                 ch.ChordMode = ((CheckBox)Controls.Find("CheckBox_ChordMode_K" + n, true)[0]).Checked;
                 ch.Mono = ((CheckBox)Controls.Find("CheckBox_Mono_K" + n, true)[0]).Checked;
             }
+
+            foreach (string maske in new[] { "AktiveInstrumente", "AktiveRhytmusInstrumente" })
+                for (int v = 1; v <= 4; v++)
+                {
+                    uint bits = 0;
+                    for (int b = 1; b <= 16; b++)
+                        if (((CheckBox)Controls.Find($"CheckBox_{maske}{v}_{b}", true)[0]).Checked)
+                            bits |= 1u << (b - 1);
+                    typeof(PatchData).GetField(maske + v).SetValue(patch, bits);
+                }
+
+            foreach (string gruppe in RhythmusGruppen)
+                foreach (string teil in RhythmusTeile)
+                {
+                    byte[] werte = (byte[])typeof(PatchData).GetField(gruppe + teil).GetValue(patch);
+                    for (int slot = 1; slot <= 8; slot++)
+                        werte[slot - 1] = GetByte($"TextBox_{gruppe}{teil}_{slot}");
+                }
         }
 
         /// <summary>
@@ -160,6 +220,21 @@ namespace SysExWinMM
                 return;
             PatchUebernehmen();
             GlobalSE_sender.BuildGlobalSender(patch, midiOutHandle, kanal);
+        }
+
+        private void buttonInstrumenteSenden_Click(object sender, EventArgs e)
+        {
+            for (int v = 1; v <= 4; v++)
+                if (!WertPruefen("TextBox_Transpose_Var" + v, -12, 12, "Transponierung Variation " + v))
+                    return;
+            PatchUebernehmen();
+            GlobalSE_sender.SendInstrumentVariation(midiOutHandle, this, patch);
+        }
+
+        private void buttonRhythmusSenden_Click(object sender, EventArgs e)
+        {
+            PatchUebernehmen();
+            GlobalSE_sender.SendRhythmusVariation(midiOutHandle, this, patch);
         }
 
         private void buttonEeprom_Click(object sender, EventArgs e)

@@ -58,6 +58,9 @@ namespace SysExWinMM.Tests
             MitHauptfenster(form =>
             {
                 Element<ComboBox>(form, "cb_Kanalzuweisung15").SelectedValue = 20;
+                Eingeben(form, "TextBox_Akk1Instrument_3", "40");
+                Eingeben(form, "TextBox_Akk1Velocity_3", "90");
+                form.cbsendenSE.Checked = true;
                 Element<ComboBox>(form, "cb_Kanal").SelectedIndex = 26;
                 MidiLog.Leeren();
 
@@ -67,6 +70,8 @@ namespace SysExWinMM.Tests
                 Assert.Equal("F0 41 00 42 12 40 1E 15 01 00 F7", log[2]);
                 Assert.Contains("BE 7B 00", log);
                 Assert.Contains("CE 00", log);
+                Assert.Contains("BE 07 5A", log);
+                Assert.Contains("9E 28 64", log);
                 Assert.Contains("F0 57 33 0E 00 7F 00 00 00 00 F7", log);
                 Assert.DoesNotContain(log, z => z.StartsWith("B2") || z.StartsWith("C2"));
             });
