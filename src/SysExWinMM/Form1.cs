@@ -77,6 +77,9 @@ namespace SysExWinMM
                 PatchChannel ch = patch.Channels[n - 1];
                 int y = 24 + (n - 1) * 25;
                 tabPageKanaele.Controls.Add(new Label { Text = "K" + n, Location = new Point(4, y + 3), AutoSize = true });
+                var auswahl = new Button { Name = "button_Instrument_K" + n, Text = "…", Tag = n, Location = new Point(30, y - 1), Size = new Size(24, 22) };
+                auswahl.Click += InstrumentAuswaehlen_Click;
+                tabPageKanaele.Controls.Add(auswahl);
 
                 for (int f = 0; f < anzahl; f++)
                 {
@@ -163,6 +166,19 @@ namespace SysExWinMM
         private void Spaltentitel(string text, int x)
         {
             tabPageKanaele.Controls.Add(new Label { Text = text, Location = new Point(x, 4), AutoSize = true });
+        }
+
+        private void InstrumentAuswaehlen_Click(object sender, EventArgs e)
+        {
+            int n = (int)((Control)sender).Tag;
+            using (var dlg = new FormInstrumente())
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                string[] auswahl = dlg.AuswahlErgebnis.Split(';'); // Bank;Program;Name
+                Controls.Find("TextBox_Bank_K" + n, true)[0].Text = auswahl[0];
+                Controls.Find("TextBox_Programmnr_K" + n, true)[0].Text = auswahl[1];
+            }
         }
 
         /// <summary>

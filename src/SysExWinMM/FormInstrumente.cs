@@ -45,6 +45,7 @@ namespace SysExWinMM
         {
             InitializeComponent();
             this.Load += FormInstrumente_Load;
+            this.FormClosed += (s, e) => SaveFavorites();
         }
 
 
@@ -57,6 +58,7 @@ namespace SysExWinMM
             string instrumentePath = Path.Combine(instrumenteDir, "Instrumente.txt");
             LoadInstrumentFile(instrumentePath);
             InitUI();
+            LoadFavorites();
         }
 
         private void LoadInstrumentFile(string path)

@@ -27,25 +27,34 @@ namespace SysExWinMM.Tests
         }
 
         /// <summary>
+        /// Runs the action; each modal window it opens that fits is handed to bedienen, which must close it.
+        /// </summary>
+        public static void ImDialog(Action aktion, Func<Form, bool> passt, Action<Form> bedienen)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && passt(f)).ToList())
+                        bedienen(dialog);
+                };
+                timer.Start();
+                aktion();
+            }
+        }
+
+        /// <summary>
         /// Runs the action, closes every message box it opens and returns their texts.
         /// </summary>
         public static List<string> Meldungen(Action aktion)
         {
             var texte = new List<string>();
-            using (var timer = new Timer { Interval = 50 })
+            ImDialog(aktion, f => f.GetType().Name == "MessageBoxForm", box =>
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        // Mono's message box keeps its text in this field.
-                        texte.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                aktion();
-            }
+                // Mono's message box keeps its text in this field.
+                texte.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.Close();
+            });
             return texte;
         }
 
