@@ -46,6 +46,10 @@ namespace SysExWinMM
             { "VelocityBegin", "VelocityBegin", "VelB" },
         };
 
+        private static readonly string[] Masken = { "AktiveInstrumente", "AktiveRhytmusInstrumente" };
+        private static readonly string[] RhythmusGruppen = { "Bass1", "Akk1", "Bass2", "Akk2" };
+        private static readonly string[] RhythmusTeile = { "Instrument", "Velocity", "Bank" };
+
         public Form1()
         {
             InitializeComponent();
@@ -87,7 +91,8 @@ namespace SysExWinMM
                     tabPageKanaele.Controls.Add(new TextBox { Name = $"TextBox_{KanalTextfelder[f, 0]}_K{n}", Text = wert.ToString(), Location = new Point(58 + f * 44, y), Size = new Size(40, 20) });
                 }
 
-                // Werte 0-17 wie angegeben, 18 Akkord, 19 Bass, 20 Rhythmus (siehe GlobalSE_sender)
+                // 0-17 als Zahl, 18 Akkord, 19 Bass, 20 Rhythmus (siehe GlobalSE_sender); eine eigene
+                // Liste je Zeile, sonst teilen sich alle Zeilen dieselbe Auswahl.
                 var zuweisungen = new List<KeyValuePair<int, string>>();
                 for (int z = 0; z <= 17; z++)
                     zuweisungen.Add(new KeyValuePair<int, string>(z, z.ToString()));
@@ -122,9 +127,6 @@ namespace SysExWinMM
             tabPageKanaele.ResumeLayout(false);
         }
 
-        private static readonly string[] RhythmusGruppen = { "Bass1", "Akk1", "Bass2", "Akk2" };
-        private static readonly string[] RhythmusTeile = { "Instrument", "Velocity", "Bank" };
-
         private void VariationAnlegen()
         {
             foreach (ComboBox cb in new[] { cb_Schedder, cb_SiMPLgit, cb_Git_bass, cb_Schedder_bass, cb_Halltyp, cb_Chorustyp })
@@ -132,8 +134,7 @@ namespace SysExWinMM
 
             tabPageVariation.SuspendLayout();
             // Masken: Zeile je Variation, Spalte b = Kanal b (Bit b-1)
-            string[] masken = { "AktiveInstrumente", "AktiveRhytmusInstrumente" };
-            for (int m = 0; m < 2; m++)
+            for (int m = 0; m < Masken.Length; m++)
             {
                 int y0 = 180 + m * 120;
                 tabPageVariation.Controls.Add(new Label { Text = m == 0 ? "Aktive Instrumente (Kanal 1-16)" : "Aktive Rhythmus-Instrumente (Kanal 1-16)", Location = new Point(10, y0), AutoSize = true });
@@ -142,7 +143,7 @@ namespace SysExWinMM
                     int y = y0 + v * 22;
                     tabPageVariation.Controls.Add(new Label { Text = "Variation " + v, Location = new Point(10, y + 2), AutoSize = true });
                     for (int b = 1; b <= 16; b++)
-                        tabPageVariation.Controls.Add(new CheckBox { Name = $"CheckBox_{masken[m]}{v}_{b}", Location = new Point(90 + (b - 1) * 24, y), Size = new Size(20, 20) });
+                        tabPageVariation.Controls.Add(new CheckBox { Name = $"CheckBox_{Masken[m]}{v}_{b}", Location = new Point(90 + (b - 1) * 24, y), Size = new Size(20, 20) });
                 }
             }
 
@@ -198,7 +199,7 @@ namespace SysExWinMM
                 ch.Mono = ((CheckBox)Controls.Find("CheckBox_Mono_K" + n, true)[0]).Checked;
             }
 
-            foreach (string maske in new[] { "AktiveInstrumente", "AktiveRhytmusInstrumente" })
+            foreach (string maske in Masken)
                 for (int v = 1; v <= 4; v++)
                 {
                     uint bits = 0;

@@ -101,6 +101,7 @@ namespace SysExWinMM.Tests
             {
                 MidiLog.Leeren();
                 Klicken(form, "buttonEeprom");
+                Assert.EndsWith("(Demo)", form.Text);
                 Assert.False(Element<Button>(form, "buttonEeprom").Enabled);
                 Assert.Empty(MidiLog.Zeilen());
             });

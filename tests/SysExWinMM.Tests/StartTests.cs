@@ -1,5 +1,7 @@
 using System;
+using System.Windows.Forms;
 using Xunit;
+using static SysExWinMM.Tests.Fenster;
 
 namespace SysExWinMM.Tests
 {
@@ -14,6 +16,23 @@ namespace SysExWinMM.Tests
         public void ValidateSerial_lehnt_falsche_Seriennummern_ab(string serial)
         {
             Assert.False(Program.ValidateSerial(serial));
+        }
+
+        [Fact]
+        public void Aktivierung_mit_falscher_Seriennummer_meldet_den_Fehler_und_bleibt_offen()
+        {
+            using (var dlg = new ActivationForm())
+            {
+                dlg.Show();
+                Eingeben(dlg, "textBoxSerial", "SEV3-ABCD-EFGH-0000");
+
+                var meldungen = Meldungen(() => Klicken(dlg, "buttonOK"));
+
+                Assert.Equal(new[] { "Ungültige Seriennummer." }, meldungen);
+                Assert.Equal(DialogResult.None, dlg.DialogResult);
+                Assert.True(dlg.Visible);
+                dlg.Close();
+            }
         }
 
         [Fact]
