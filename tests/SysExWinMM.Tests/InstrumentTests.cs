@@ -68,7 +68,12 @@ namespace SysExWinMM.Tests
                 Element<ComboBox>(form, "comboBoxGroups").SelectedIndex = 0;
                 Element<ComboBox>(form, "comboBoxSort").SelectedIndex = 0;
                 Element<TextBox>(form, "textBoxSearch").Text = "PIANO";
-                Assert.Equal(new[] { "Acoustic Grand Piano", "Bright Acoustic Piano", "Electric Grand Piano", "Honky-tonk Piano", "Electric Piano 1", "Electric Piano 2" }, Namen(form, "listViewInstruments"));
+                var klaviere = new[] { "Acoustic Grand Piano", "Bright Acoustic Piano", "Electric Grand Piano", "Honky-tonk Piano", "Electric Piano 1", "Electric Piano 2" };
+                Assert.Equal(klaviere, Namen(form, "listViewInstruments"));
+
+                Element<ComboBox>(form, "comboBoxBankFilter").SelectedItem = 0;
+                Element<ComboBox>(form, "comboBoxSort").SelectedIndex = 2;
+                Assert.Equal(klaviere, Namen(form, "listViewInstruments"));
                 form.Close();
             }
         }
