@@ -217,14 +217,14 @@ public static class GlobalSE_sender
         byte balgEnd = ParseByte(exprEnd);
         byte balgDyn = 0;
 
-        // The combo index is cast straight to a byte, so an empty selection (-1) is sent as FF.
+        // The combo index is cast straight to a byte; an empty selection (-1) leaves the byte at 0.
         Control ctrl = form.Controls.Find($"cb_BalgDyn{kanal}", true).FirstOrDefault();
-        if (ctrl is ComboBox cbBalg)
+        if (ctrl is ComboBox cbBalg && cbBalg.SelectedIndex >= 0)
             balgDyn = (byte)cbBalg.SelectedIndex; // Index kann hier wie gewünscht sein
 
         byte anschlagDyn = 0;
         ctrl = form.Controls.Find($"cb_AnschDyn{kanal}", true).FirstOrDefault();
-        if (ctrl is ComboBox cbAnsch)
+        if (ctrl is ComboBox cbAnsch && cbAnsch.SelectedIndex >= 0)
             anschlagDyn = (byte)cbAnsch.SelectedIndex;
 
         // Umwandlung int -> byte

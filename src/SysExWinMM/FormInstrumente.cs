@@ -85,9 +85,9 @@ namespace SysExWinMM
             {
                 string line = lines[i].Trim();
                 if (line.Length == 0) continue;
-                if (line.StartsWith("[Bank"))
+                if (line.StartsWith("[Bank", StringComparison.OrdinalIgnoreCase))
                 {
-                    int.TryParse(line.Replace("[Bank", "").Replace("]", "").Trim(), out currentBank);
+                    int.TryParse(line.Substring(5).Replace("]", "").Trim(), out currentBank);
                 }
                 else if (line.StartsWith("(Group"))
                 {
@@ -323,10 +323,8 @@ namespace SysExWinMM
                     foreach (var line in lines)
                     {
                         var parts = line.Split(';');
-                        if (parts.Length == 3)
+                        if (parts.Length == 3 && int.TryParse(parts[0], out int bank) && int.TryParse(parts[1], out int program))
                         {
-                            int bank = int.Parse(parts[0]);
-                            int program = int.Parse(parts[1]);
                             string name = parts[2];
                             if (!favorites.Any(f => f.Bank == bank && f.Program == program))
                             {
