@@ -19,7 +19,7 @@ public static class GlobalSE_sender
     /// </summary>
     public static void BuildGlobalSender(PatchData data, IntPtr midiOutHandle, byte kanal)
     {
-        var form = System.Windows.Forms.Application.OpenForms["Form1"] as SysExWinMM.Form1;
+        var form = Application.OpenForms["Form1"] as Form1;
         // Without an open Form1 nothing is sent at all, not even SysEx on.
         if (form == null) return;
         MidiSender.SendSysexString(midiOutHandle, "F0 57 30 01 00 00 F7");
@@ -177,11 +177,11 @@ public static class GlobalSE_sender
         MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 123, 0); // stop notes
         MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0, bank);
         MidiSender.SendProgramChange(midiOutHandle, (byte)(kanal - 1), programmnummer);
-        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), (byte)0xA, pan);
-        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), (byte)0x7, volume);
+        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0xA, pan);
+        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0x7, volume);
         MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0x5B, reverb);
         MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0x5D, chorus);
-        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), (byte)0x48, envrelease);
+        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0x48, envrelease);
         MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0x49, envattack);
         MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0x4B, envdecay);
         string checkboxName = $"CheckBox_Mono_K{kanal}";
@@ -200,8 +200,8 @@ public static class GlobalSE_sender
         }
         // This is an NRPN on channel 1: parameter 99 = 56, 98 = target channel index. The data
         // entry value (CC 6) is 127 when AudioOut is 1 and 0 otherwise.
-        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0),  (byte)99, (byte)56);
-        MidiSender.SendMidiMessage(midiOutHandle, 0xB0,  (byte)98, (byte)(kanal - 1));
+        MidiSender.SendMidiMessage(midiOutHandle, 0xB0,  99, 56);
+        MidiSender.SendMidiMessage(midiOutHandle, 0xB0,  98, (byte)(kanal - 1));
         byte usbout = 0;
         byte audioval= (byte)ch.AudioOut;
         if (audioval == 1)
@@ -209,7 +209,7 @@ public static class GlobalSE_sender
         else
             usbout=0;
 
-        MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0), (byte)6,(byte)usbout);   // USB oder Audioausgang (Helligkeit des Audioausgang-LEDs bestimmt Lautstärke am Audioausgang)
+        MidiSender.SendMidiMessage(midiOutHandle, 0xB0, 6, usbout);   // USB oder Audioausgang (Helligkeit des Audioausgang-LEDs bestimmt Lautstärke am Audioausgang)
         string exprStart = GetTextBoxText(form, $"TextBox_Expression_beginn_K{kanal}");
         string exprEnd = GetTextBoxText(form, $"TextBox_Expression_end_K{kanal}");
 
@@ -258,9 +258,9 @@ public static class GlobalSE_sender
         MidiSender.SendSysexString(midiOutHandle, data3);
 
         // The test note is played only when the send option on the form is checked.
-        if (form.cbsendenSE.Checked == true)
+        if (form.cbsendenSE.Checked)
         {
-            string kzname = $"cb_Kanalzuweisung" + kanal;
+            string kzname = "cb_Kanalzuweisung" + kanal;
             Control cok = form.Controls.Find(kzname, true).FirstOrDefault();
             if (cok is ComboBox cbokz)
             {
@@ -275,7 +275,7 @@ public static class GlobalSE_sender
                 // Expression (CC 11) is set to maximum before the notes start.
                 if (Kanalzuweisung == "18" && MSBchord == 1)
                 {
-                    MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), (byte)0xB, (byte)127);
+                    MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0xB, 127);
                     MidiSender.SendMidiMessage(midiOutHandle, (byte)(0x90 + kanal - 1), (byte)stimme, velocity);     // note on --Standardton 
                     MidiSender.SendMidiMessage(midiOutHandle, (byte)(0x90 + kanal - 1), (byte)(stimme + 4), velocity);     // note on --
                     MidiSender.SendMidiMessage(midiOutHandle, (byte)(0x90 + kanal - 1), (byte)(stimme + 7), velocity);     // note on --
@@ -289,7 +289,7 @@ public static class GlobalSE_sender
                 }
                 else
                 {
-                    MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), (byte)0xB, (byte)127);
+                    MidiSender.SendMidiMessage(midiOutHandle, (byte)(0xB0 + kanal - 1), 0xB, 127);
                     MidiSender.SendMidiMessage(midiOutHandle, (byte)(0x90 + kanal - 1), (byte)stimme, velocity);     // note on --Standardton 
                     System.Threading.Thread.Sleep(500);
                     MidiSender.SendMidiMessage(midiOutHandle, (byte)(0x80 + kanal - 1), (byte)stimme, 0);        // note off 
