@@ -261,11 +261,11 @@ public static class GlobalSE_sender
         if (form.cbsendenSE.Checked)
         {
             string kzname = "cb_Kanalzuweisung" + kanal;
-            Control cok = form.Controls.Find(kzname, true).FirstOrDefault();
-            if (cok is ComboBox cbokz)
+            Control kzcon = form.Controls.Find(kzname, true).FirstOrDefault();
+            if (kzcon is ComboBox cbkz)
             {
                 // Achtung: Index und Wert im ComboBox.ValueMember
-                string Kanalzuweisung = cbokz.SelectedValue?.ToString();
+                string Kanalzuweisung = cbkz.SelectedValue?.ToString();
 
                 // An assignment of value 19 drops the test note by two octaves (24 semitones).
                 if (Kanalzuweisung == "19")
@@ -479,8 +479,8 @@ public static class GlobalSE_sender
         if ((rhythmusMask & (1 << 15)) != 0) b2 |= 1 << 1;  // Bit 15 -> Bit 1
 
         // ----- SysEx senden -----
-        string selectRhstrumente = $"F0 57 40 {b0:X2} {b1:X2} {b2:X2} 01 F7";
-        MidiSender.SendSysexString(midiOutHandle, selectRhstrumente);
+        string dataRhythmusmask = $"F0 57 40 {b0:X2} {b1:X2} {b2:X2} 01 F7";
+        MidiSender.SendSysexString(midiOutHandle, dataRhythmusmask);
         // ---------- Rhythmus Blocks (8 Byte) Instrumente-------------
         SendRhythmusBlock(midiOutHandle, 0x41, data.Akk1Instrument);
         SendRhythmusBlock(midiOutHandle, 0x42, data.Akk1Velocity);
@@ -546,29 +546,29 @@ public static class GlobalSE_sender
         uint h = value / 256;
         uint l = value & 0xFF;  // Das gleiche wie value MOD 256
 
-        byte bist_h = (byte)h;  // Hole das High-Byte (Bits 8–15)
-        byte bist_l = (byte)l;  // Hole das Low-Byte (Bits 0–7)
+        byte byte_h = (byte)h;  // Hole das High-Byte (Bits 8–15)
+        byte byte_l = (byte)l;  // Hole das Low-Byte (Bits 0–7)
         // Jetzt bauen wir die MSB-Maske auf. Wir wollen, dass:
         // - Wenn Bit 7 gesetzt ist, dann MSB Bit 0 setzen
         // - Wenn Bit 15 gesetzt ist, dann MSB Bit 1 setzen
         int msb = 0;
 
         // Prüfnen und ggf. auf 7 Bit reduzieren
-        if (bist_l > 127)
+        if (byte_l > 127)
         {
-            bist_l = (byte)(bist_l - 128); // Reduziert auf 0–127
+            byte_l = (byte)(byte_l - 128); // Reduziert auf 0–127
             msb++;  // 0 -> 1
         }
 
-        if (bist_h > 127)
+        if (byte_h > 127)
         {
-            bist_h = (byte)(bist_h - 128); // Reduziert auf 0–127
+            byte_h = (byte)(byte_h - 128); // Reduziert auf 0–127
             msb += 2;   // Erhöht um 2, wenn das High-Byte über 127 war
         }
 
         s.Add((byte)msb);
-        s.Add(bist_l);
-        s.Add(bist_h);
+        s.Add(byte_l);
+        s.Add(byte_h);
     }
 
     private static byte ToByte(int v)
