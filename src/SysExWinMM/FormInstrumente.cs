@@ -25,14 +25,14 @@ namespace SysExWinMM
         private Button buttonRemoveFavorite;
         private Button buttonExportFav;
         private Button buttonImportFav;
-        private Button button1;
-        private Button button2;
+        private Button buttonOK;
+        private Button buttonCancel;
         private Label labelGroup;
         private Label labelSort;
         private Label labelBank;
         private Label labelSearch;
         private Label labelFav;
-        private Label label1;
+        private Label labelSoundboardTitle;
         private Label labelSoundboard;
         private IContainer components = null;
 
@@ -158,7 +158,7 @@ namespace SysExWinMM
         }
         private void SaveFavorites()
         {
-            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(FAVORITE_FILE));
+            Directory.CreateDirectory(Path.GetDirectoryName(FAVORITE_FILE));
             File.WriteAllLines(FAVORITE_FILE, favorites.Select(f => $"{f.Bank};{f.Program};{f.Name}"));
         }
 
@@ -337,7 +337,7 @@ namespace SysExWinMM
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonOK_Click(object sender, EventArgs e)
         {
             if (listViewInstruments.SelectedItems.Count > 0)
             {
@@ -354,7 +354,7 @@ namespace SysExWinMM
         }
 
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             this.Close();
@@ -380,14 +380,14 @@ namespace SysExWinMM
             this.buttonRemoveFavorite = new Button();
             this.buttonExportFav = new Button();
             this.buttonImportFav = new Button();
-            this.button1 = new Button();
-            this.button2 = new Button();
+            this.buttonOK = new Button();
+            this.buttonCancel = new Button();
             this.labelGroup = new Label();
             this.labelSort = new Label();
             this.labelBank = new Label();
             this.labelSearch = new Label();
             this.labelFav = new Label();
-            this.label1 = new Label();
+            this.labelSoundboardTitle = new Label();
             this.labelSoundboard = new Label();
             this.SuspendLayout();
             // 
@@ -495,27 +495,27 @@ namespace SysExWinMM
             this.buttonImportFav.UseVisualStyleBackColor = true;
             this.buttonImportFav.Click += new EventHandler(this.buttonImportFav_Click);
             // 
-            // button1
+            // buttonOK
             // 
-            this.button1.Location = new Point(656, 435);
-            this.button1.Margin = new Padding(2);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(68, 24);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "OK";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.buttonOK.Location = new Point(656, 435);
+            this.buttonOK.Margin = new Padding(2);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new Size(68, 24);
+            this.buttonOK.TabIndex = 10;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             // 
-            // button2
+            // buttonCancel
             // 
-            this.button2.Location = new Point(571, 435);
-            this.button2.Margin = new Padding(2);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(68, 24);
-            this.button2.TabIndex = 11;
-            this.button2.Text = "Abbrechen";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
+            this.buttonCancel.Location = new Point(571, 435);
+            this.buttonCancel.Margin = new Padding(2);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new Size(68, 24);
+            this.buttonCancel.TabIndex = 11;
+            this.buttonCancel.Text = "Abbrechen";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
             // 
             // labelGroup
             // 
@@ -567,15 +567,15 @@ namespace SysExWinMM
             this.labelFav.TabIndex = 16;
             this.labelFav.Text = "Favoriten:";
             // 
-            // label1
+            // labelSoundboardTitle
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new Point(19, 424);
-            this.label1.Margin = new Padding(2, 0, 2, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(68, 13);
-            this.label1.TabIndex = 17;
-            this.label1.Text = "Soundboard:";
+            this.labelSoundboardTitle.AutoSize = true;
+            this.labelSoundboardTitle.Location = new Point(19, 424);
+            this.labelSoundboardTitle.Margin = new Padding(2, 0, 2, 0);
+            this.labelSoundboardTitle.Name = "labelSoundboardTitle";
+            this.labelSoundboardTitle.Size = new Size(68, 13);
+            this.labelSoundboardTitle.TabIndex = 17;
+            this.labelSoundboardTitle.Text = "Soundboard:";
             // 
             // labelSoundboard
             // 
@@ -592,14 +592,14 @@ namespace SysExWinMM
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(735, 463);
             this.Controls.Add(this.labelSoundboard);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelSoundboardTitle);
             this.Controls.Add(this.labelFav);
             this.Controls.Add(this.labelSearch);
             this.Controls.Add(this.labelBank);
             this.Controls.Add(this.labelSort);
             this.Controls.Add(this.labelGroup);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonImportFav);
             this.Controls.Add(this.buttonExportFav);
             this.Controls.Add(this.buttonRemoveFavorite);

@@ -113,7 +113,7 @@ namespace SysExWinMM.Tests
                 ImDialog(() => Klicken(form, "button_Instrument_K5"), f => f is FormInstrumente, dialog =>
                 {
                     Waehlen(dialog, "listViewInstruments", "Trumpet");
-                    Klicken(dialog, "button1");
+                    Klicken(dialog, "buttonOK");
                 });
                 Assert.Equal("0", Element<TextBox>(form, "TextBox_Bank_K5").Text);
                 Assert.Equal("56", Element<TextBox>(form, "TextBox_Programmnr_K5").Text);
@@ -121,7 +121,7 @@ namespace SysExWinMM.Tests
                 ImDialog(() => Klicken(form, "button_Instrument_K5"), f => f is FormInstrumente, dialog =>
                 {
                     Waehlen(dialog, "listViewInstruments", "Tuba");
-                    Klicken(dialog, "button2");
+                    Klicken(dialog, "buttonCancel");
                 });
                 Assert.Equal("56", Element<TextBox>(form, "TextBox_Programmnr_K5").Text);
             });
