@@ -15,7 +15,7 @@ namespace SysExWinMM
 
         private void InitializeComponent()
         {
-            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabControlSeiten = new System.Windows.Forms.TabControl();
             this.tabPageKanaele = new System.Windows.Forms.TabPage();
             this.tabPageVariation = new System.Windows.Forms.TabPage();
             this.OptionButton1 = new System.Windows.Forms.RadioButton();
@@ -53,21 +53,21 @@ namespace SysExWinMM
             this.cb_Kanal = new System.Windows.Forms.ComboBox();
             this.buttonSenden = new System.Windows.Forms.Button();
             this.buttonEeprom = new System.Windows.Forms.Button();
-            this.tabControl1.SuspendLayout();
+            this.tabControlSeiten.SuspendLayout();
             this.tabPageVariation.SuspendLayout();
             this.panelSenden.SuspendLayout();
             this.SuspendLayout();
             // 
-            // tabControl1
+            // tabControlSeiten
             // 
-            this.tabControl1.Controls.Add(this.tabPageKanaele);
-            this.tabControl1.Controls.Add(this.tabPageVariation);
-            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabControl1.Location = new System.Drawing.Point(0, 0);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(1000, 600);
-            this.tabControl1.TabIndex = 0;
+            this.tabControlSeiten.Controls.Add(this.tabPageKanaele);
+            this.tabControlSeiten.Controls.Add(this.tabPageVariation);
+            this.tabControlSeiten.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlSeiten.Location = new System.Drawing.Point(0, 0);
+            this.tabControlSeiten.Name = "tabControlSeiten";
+            this.tabControlSeiten.SelectedIndex = 0;
+            this.tabControlSeiten.Size = new System.Drawing.Size(1000, 600);
+            this.tabControlSeiten.TabIndex = 0;
             // 
             // tabPageKanaele
             // 
@@ -452,13 +452,13 @@ namespace SysExWinMM
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 640);
-            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.tabControlSeiten);
             this.Controls.Add(this.panelSenden);
             this.Name = "Form1";
             this.Text = "Patch-Editor";
             this.Load += new System.EventHandler(this.Form1_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
-            this.tabControl1.ResumeLayout(false);
+            this.tabControlSeiten.ResumeLayout(false);
             this.tabPageVariation.ResumeLayout(false);
             this.tabPageVariation.PerformLayout();
             this.panelSenden.ResumeLayout(false);
@@ -466,7 +466,7 @@ namespace SysExWinMM
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabControl tabControlSeiten;
         private System.Windows.Forms.TabPage tabPageKanaele;
         private System.Windows.Forms.TabPage tabPageVariation;
         private System.Windows.Forms.RadioButton OptionButton1;

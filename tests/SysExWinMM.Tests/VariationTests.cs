@@ -9,7 +9,7 @@ namespace SysExWinMM.Tests
     {
         private static void VariationsReiter(Form1 form)
         {
-            Element<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Element<TabControl>(form, "tabControlSeiten").SelectedIndex = 1;
         }
 
         [Fact]
