@@ -435,29 +435,24 @@ public static class GlobalSE_sender
         uint rhinstruments3 = data.AktiveRhytmusInstrumente3;
         uint rhinstruments4 = data.AktiveRhytmusInstrumente4;
         uint rhythmusMask = 0;
-        uint rhythmusSelection = 0;
 
         // Welcher Radiobutton aktiv ist
         if (form.Controls.Find("OptionButton1", true).FirstOrDefault() is RadioButton rrb1 && rrb1.Checked)
         {
             rhythmusMask = rhinstruments1;
-            rhythmusSelection = 1;
         }
         else if (form.Controls.Find("OptionButton2", true).FirstOrDefault() is RadioButton rrb2 && rrb2.Checked)
         {
             rhythmusMask = rhinstruments2;
-            rhythmusSelection = 2;
         }
         else if (form.Controls.Find("OptionButton3", true).FirstOrDefault() is RadioButton rrb3 && rrb3.Checked)
         {
             rhythmusMask = rhinstruments3;
-            rhythmusSelection = 3;
         }
 
         else if (form.Controls.Find("OptionButton4", true).FirstOrDefault() is RadioButton rrb4 && rrb4.Checked)
         {
             rhythmusMask = rhinstruments4;
-            rhythmusSelection = 4;
         }
 
         // ----- Bitmaske --> 3 Byte -----
